@@ -1,0 +1,20 @@
+using CSharpLibs.Annotations;
+using System;
+using System.Runtime.InteropServices;
+
+namespace System {
+	[StructLayout(LayoutKind.Auto)]
+	[Builtin]
+	public struct Byte: IUSignIntegralValue, IComparable, IComparable<byte>, IEquatable<byte> {
+		public const byte MaxValue = (byte)255;
+		public const byte MinValue = 0x00;
+		[DummyPrimitiveField]
+		byte ff;
+
+		public static byte Parse (string sv)
+		{
+			// Parsed as unsigned and cast down to byte, whose range is 0..255.
+			return (byte) PrimitiveHelper.ParseUSignIntegral (sv);
+		}
+    }
+}

@@ -1,0 +1,10 @@
+using CSharpLibs.Annotations;
+
+namespace System.Collections
+{
+	[Builtin]
+	public interface IEnumerable
+	{
+		IEnumerator GetEnumerator();
+	}
+}

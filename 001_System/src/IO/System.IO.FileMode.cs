@@ -1,0 +1,15 @@
+using CSharpLibs.Annotations;
+
+namespace System.IO
+{
+	[Builtin]
+	public enum FileMode
+	{
+		CreateNew,
+		Create,
+		Open,
+		OpenOrCreate,
+		Truncate,
+		Append
+	}
+}

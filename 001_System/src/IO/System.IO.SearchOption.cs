@@ -1,0 +1,11 @@
+using CSharpLibs.Annotations;
+
+namespace System.IO
+{
+	[Builtin]
+	public enum SearchOption
+	{
+		TopDirectoryOnly,
+		AllDirectories
+	}
+}

@@ -1,0 +1,12 @@
+using CSharpLibs.Annotations;
+
+namespace System.IO
+{
+	[Builtin]
+	public enum SeekOrigin
+	{
+	    Begin,
+	    Current,
+	    End
+	}
+}

@@ -1,0 +1,20 @@
+using CSharpLibs.Annotations;
+using System;
+using System.Runtime.InteropServices;
+
+namespace System {
+	[StructLayout(LayoutKind.Auto)]
+	[Builtin]
+	public struct Int16: ISignIntegralValue, IComparable, IComparable<short>, IEquatable<short> {
+		public const short MaxValue = (short)32767;
+		public const short MinValue = unchecked((short)-32768);
+        [DummyPrimitiveField]
+        short ff;
+
+		public static short Parse (string sv)
+		{
+            // The ParseIntegral result is cast down to short, whose range is MinValue..MaxValue.
+            return (short)PrimitiveHelper.ParseIntegral(sv);
+        }
+    }
+}

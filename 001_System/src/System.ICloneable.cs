@@ -1,0 +1,11 @@
+using System;
+using CSharpLibs.Annotations;
+
+namespace System
+{
+	[Builtin]
+	public interface ICloneable
+	{
+		object Clone();
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using CSharpLibs.Annotations;
+
+namespace System
+{
+	[System.Runtime.InteropServices.StructLayoutAttribute(System.Runtime.InteropServices.LayoutKind.Auto)]
+	public struct RuntimeFieldHandle
+	{
+		[DummyPrimitiveField]
+		int ff;
+	}
+}
