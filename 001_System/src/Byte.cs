@@ -16,5 +16,26 @@ namespace System {
 			// Parsed as unsigned and cast down to byte, whose range is 0..255.
 			return (byte) PrimitiveHelper.ParseUSignIntegral (sv);
 		}
+
+		public int CompareTo(object value)
+		{
+			if (value == null) return 1;
+			return CompareTo((byte)value);
+		}
+
+		public int CompareTo(byte value)
+		{
+			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+		}
+
+		public bool Equals(byte obj)
+		{
+			return ff == obj;
+		}
+
+		public override string ToString()
+		{
+			return PrimitiveHelper.USignIntegralToString(ff);
+		}
     }
 }

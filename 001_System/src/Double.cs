@@ -11,7 +11,7 @@ namespace System {
 		public const double Epsilon = 4.94065645841247E-324;
 		public const double NegativeInfinity = -1.0/0.0;
 		public const double PositiveInfinity = 1.0/0.0;
-		public const double NaN = Double.PositiveInfinity;
+		public const double NaN = 0.0 / 0.0;
 
 		[DummyPrimitiveField] double ff;
 
@@ -48,7 +48,7 @@ namespace System {
 		}
 	
 		public static bool IsNaN(double v){
-			return v == Double.PositiveInfinity;
+			return v != v;
 		}
 
 		public static bool IsInfinity(double v){
@@ -69,6 +69,27 @@ namespace System {
 		public static double Parse (string sv)
 		{
 			return PrimitiveHelper.ParseFloatingPoint (sv);
+		}
+
+		public int CompareTo(object value)
+		{
+			if (value == null) return 1;
+			return CompareTo((double)value);
+		}
+
+		public int CompareTo(double value)
+		{
+			return DoCompareOpFloatPoint(ff, value);
+		}
+
+		public bool Equals(double obj)
+		{
+			return DoEqualsOpFloatPoint(ff, obj);
+		}
+
+		public override string ToString()
+		{
+			return PrimitiveHelper.FloatPointToString(ff);
 		}
 	}
 }

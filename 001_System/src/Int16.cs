@@ -16,5 +16,26 @@ namespace System {
             // The ParseIntegral result is cast down to short, whose range is MinValue..MaxValue.
             return (short)PrimitiveHelper.ParseIntegral(sv);
         }
+
+		public int CompareTo(object value)
+		{
+			if (value == null) return 1;
+			return CompareTo((short)value);
+		}
+
+		public int CompareTo(short value)
+		{
+			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+		}
+
+		public bool Equals(short obj)
+		{
+			return ff == obj;
+		}
+
+		public override string ToString()
+		{
+			return PrimitiveHelper.IntegralToString(ff);
+		}
     }
 }

@@ -16,5 +16,26 @@ namespace System {
             // The ParseIntegral result is cast down to sbyte, whose range is MinValue..MaxValue.
             return (sbyte)PrimitiveHelper.ParseIntegral(sv);
         }
+
+		public int CompareTo(object value)
+		{
+			if (value == null) return 1;
+			return CompareTo((sbyte)value);
+		}
+
+		public int CompareTo(sbyte value)
+		{
+			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+		}
+
+		public bool Equals(sbyte obj)
+		{
+			return ff == obj;
+		}
+
+		public override string ToString()
+		{
+			return PrimitiveHelper.IntegralToString(ff);
+		}
     }
 }

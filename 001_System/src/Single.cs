@@ -11,7 +11,7 @@ namespace System {
 		public const float MaxValue = 3.402823E+38f;
 		public const float PositiveInfinity = 1.0f/0.0f;
 		public const float NegativeInfinity = -1.0f/0.0f;
-		public const float NaN = Single.PositiveInfinity;
+		public const float NaN = 0.0f / 0.0f;
 
 		[DummyPrimitiveField] float ff;
 
@@ -47,7 +47,7 @@ namespace System {
 		}
 
 		public static bool IsNaN(float v){
-			return v == Single.PositiveInfinity;
+			return v != v;
 		}
 
 		public static bool IsInfinity(float v){
@@ -66,6 +66,27 @@ namespace System {
 		{
 			// ParseFloatingPoint yields a double, which is narrowed here to float.
 			return (float) PrimitiveHelper.ParseFloatingPoint (sv);
+		}
+
+		public int CompareTo(object value)
+		{
+			if (value == null) return 1;
+			return CompareTo((float)value);
+		}
+
+		public int CompareTo(float value)
+		{
+			return DoCompareOpFloatPoint(ff, value);
+		}
+
+		public bool Equals(float obj)
+		{
+			return DoEqualsOpFloatPoint(ff, obj);
+		}
+
+		public override string ToString()
+		{
+			return PrimitiveHelper.SingleToString(ff);
 		}
 	}
 }

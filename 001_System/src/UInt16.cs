@@ -24,6 +24,23 @@ namespace System {
         public static UInt16 Parse(String sv) {
             return (UInt16) PrimitiveHelper.ParseUSignIntegral(sv);
         }
+
+        public int CompareTo(object value) {
+            if (value == null) return 1;
+            return CompareTo((UInt16)value);
+        }
+
+        public int CompareTo(UInt16 value) {
+            return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+        }
+
+        public bool Equals(UInt16 obj) {
+            return ff == obj;
+        }
+
+        public override string ToString() {
+            return PrimitiveHelper.USignIntegralToString(ff);
+        }
     }
 
     [Builtin]
@@ -78,6 +95,16 @@ namespace System {
         [BuiltinMethod()]
         [BuiltinSemantics("format_usignintegral_as_string")]
         public static String USignIntegralToString(ulong iv) {
+            return null;
+        }
+
+        /// <summary>
+        /// A float prints as .NET prints it, which is not the text of the same value widened to
+        /// double.
+        /// </summary>
+        [BuiltinMethod()]
+        [BuiltinSemantics("format_single_as_string")]
+        public static String SingleToString(float f) {
             return null;
         }
 

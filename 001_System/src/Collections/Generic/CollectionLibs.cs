@@ -576,7 +576,7 @@ namespace System.Collections.Generic {
 
 		}
 
-		public HashSet(IEnumerable<T> collection) {
+		public HashSet(IEnumerable<T> collection) : this() {
 			var ie = collection.GetEnumerator();
 			while(ie.MoveNext()) Add(ie.Current);
 		}
@@ -933,6 +933,19 @@ namespace System {
 		public void Reset() {
 			currentElement = '\0';
 			index = -1;
+		}
+
+		/// <summary>
+		/// Once past the end, index stays at the string's length and further calls return false.
+		/// </summary>
+		public bool MoveNext() {
+			if (index < str.Length - 1) {
+				index++;
+				currentElement = str[index];
+				return true;
+			}
+			index = str.Length;
+			return false;
 		}
 
 		public char Current {

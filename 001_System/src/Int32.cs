@@ -1,0 +1,28 @@
+using CSharpLibs.Annotations;
+
+namespace System
+{
+	public partial struct Int32
+	{
+		public int CompareTo(object value)
+		{
+			if (value == null) return 1;
+			return CompareTo((int)value);
+		}
+
+		public int CompareTo(int value)
+		{
+			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+		}
+
+		public bool Equals(int obj)
+		{
+			return ff == obj;
+		}
+
+		public override string ToString()
+		{
+			return PrimitiveHelper.IntegralToString(ff);
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using CSharpLibs.Annotations;
+
+namespace System
+{
+	public partial struct UInt32
+	{
+		public int CompareTo(object value)
+		{
+			if (value == null) return 1;
+			return CompareTo((uint)value);
+		}
+
+		public int CompareTo(uint value)
+		{
+			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+		}
+
+		public bool Equals(uint obj)
+		{
+			return ff == obj;
+		}
+
+		public override string ToString()
+		{
+			return PrimitiveHelper.USignIntegralToString(ff);
+		}
+	}
+}
