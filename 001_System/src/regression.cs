@@ -190,7 +190,7 @@ public class FileInfo: FileSystemInfo {
 	public void MoveTo(string destFileName) { File.Move(FullPath, destFileName); }
 
 	public FileStream Open(FileMode mode) { 
-		return new FileStream(FullPath, mode, FileAccess.ReadWrite, FileShare.None); 
+		return new FileStream(FullPath, mode, mode == FileMode.Append ? FileAccess.Write : FileAccess.ReadWrite, FileShare.None); 
 	}
 
 	public FileStream OpenRead() { return new FileStream(FullPath, FileMode.Open, FileAccess.Read, FileShare.Read); }
@@ -894,11 +894,10 @@ public abstract class Array: Object, ICloneable {
                       for (k=hops; k<length; ++k) {
                       		    j = k;
 				    int M = indx [j+index];
-				    // The inner loop shifts while the earlier element does not compare as exactly
-				    // -1, so equal keys move past each other and the order of equal elements is
-				    // not kept; comparers that return other negative values than -1 are also
-				    // treated as "greater or equal".
-				    while((j>(hops-1)) && (System.Collections.Generic.Comparer <T>.DefaultCompare (array [indx [j + index - hops]], array [M]) != -1)) {
+				    // The inner loop shifts while the earlier element compares as greater or
+				    // equal (>= 0), so equal keys move past each other and the order of equal
+				    // elements is not kept; any negative result counts as "less".
+				    while((j>(hops-1)) && (System.Collections.Generic.Comparer <T>.DefaultCompare (array [indx [j + index - hops]], array [M]) >= 0)) {
 		                           indx[j+index] = indx[j+index-hops];
 					   j -= hops;
 				      }
@@ -934,7 +933,7 @@ public abstract class Array: Object, ICloneable {
 				    int M = indx [j+index];
 				    // A null comparer falls back to the default comparison, so both overloads
 				    // order alike when no comparer is given.
-				    while((j>(hops-1)) && ((compare!=null ? compare.Compare (array [indx [j + index - hops]], array [M]) : System.Collections.Generic.Comparer <T>.DefaultCompare (array [indx [j + index - hops]], array [M])) != -1)) {
+				    while((j>(hops-1)) && ((compare!=null ? compare.Compare (array [indx [j + index - hops]], array [M]) : System.Collections.Generic.Comparer <T>.DefaultCompare (array [indx [j + index - hops]], array [M])) >= 0)) {
 		                           indx[j+index] = indx[j+index-hops];
 					   j -= hops;
 				      }

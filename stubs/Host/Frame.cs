@@ -171,25 +171,25 @@ sealed class Frame
         ulong ul = v is int i ? unchecked((uint)i) : unchecked((ulong)l);
         return op switch
         {
-            Code.Conv_I1 => fromDouble ? (int)(sbyte)d : unchecked((int)(sbyte)l),
-            Code.Conv_I2 => fromDouble ? (int)(short)d : unchecked((int)(short)l),
-            Code.Conv_I4 => fromDouble ? (int)d : unchecked((int)l),
-            Code.Conv_U1 => fromDouble ? (int)(byte)d : unchecked((int)(byte)l),
-            Code.Conv_U2 => fromDouble ? (int)(ushort)d : unchecked((int)(ushort)l),
-            Code.Conv_U4 => fromDouble ? unchecked((int)(uint)d) : unchecked((int)(uint)l),
-            Code.Conv_I8 or Code.Conv_I => fromDouble ? (long)d : l,
-            Code.Conv_U8 or Code.Conv_U => fromDouble ? unchecked((long)(ulong)d) : unchecked((long)ul),
-            Code.Conv_R4 => (double)(float)d,
-            Code.Conv_R8 => d,
-            Code.Conv_R_Un => fromDouble ? d : (double)ul,
-            Code.Conv_Ovf_I4 or Code.Conv_Ovf_I4_Un => checked((int)(fromDouble ? (long)d : l)),
-            Code.Conv_Ovf_I8 or Code.Conv_Ovf_I8_Un or Code.Conv_Ovf_I or Code.Conv_Ovf_I_Un => fromDouble ? checked((long)d) : l,
-            Code.Conv_Ovf_U1 or Code.Conv_Ovf_U1_Un => (int)checked((byte)(fromDouble ? (long)d : l)),
-            Code.Conv_Ovf_U2 or Code.Conv_Ovf_U2_Un => (int)checked((ushort)(fromDouble ? (long)d : l)),
-            Code.Conv_Ovf_I1 or Code.Conv_Ovf_I1_Un => (int)checked((sbyte)(fromDouble ? (long)d : l)),
-            Code.Conv_Ovf_I2 or Code.Conv_Ovf_I2_Un => (int)checked((short)(fromDouble ? (long)d : l)),
-            Code.Conv_Ovf_U4 or Code.Conv_Ovf_U4_Un => unchecked((int)checked((uint)(fromDouble ? (long)d : l))),
-            Code.Conv_Ovf_U8 or Code.Conv_Ovf_U8_Un or Code.Conv_Ovf_U or Code.Conv_Ovf_U_Un => unchecked((long)checked((ulong)(fromDouble ? (long)d : l))),
+            Code.Conv_I1 => (object)(fromDouble ? (int)(sbyte)d : unchecked((int)(sbyte)l)),
+            Code.Conv_I2 => (object)(fromDouble ? (int)(short)d : unchecked((int)(short)l)),
+            Code.Conv_I4 => (object)(fromDouble ? (int)d : unchecked((int)l)),
+            Code.Conv_U1 => (object)(fromDouble ? (int)(byte)d : unchecked((int)(byte)l)),
+            Code.Conv_U2 => (object)(fromDouble ? (int)(ushort)d : unchecked((int)(ushort)l)),
+            Code.Conv_U4 => (object)(fromDouble ? unchecked((int)(uint)d) : unchecked((int)(uint)l)),
+            Code.Conv_I8 or Code.Conv_I => (object)(fromDouble ? (long)d : l),
+            Code.Conv_U8 or Code.Conv_U => (object)(fromDouble ? unchecked((long)(ulong)d) : unchecked((long)ul)),
+            Code.Conv_R4 => (object)((double)(float)d),
+            Code.Conv_R8 => (object)(d),
+            Code.Conv_R_Un => (object)(fromDouble ? d : (double)ul),
+            Code.Conv_Ovf_I4 or Code.Conv_Ovf_I4_Un => (object)(checked((int)(fromDouble ? (long)d : l))),
+            Code.Conv_Ovf_I8 or Code.Conv_Ovf_I8_Un or Code.Conv_Ovf_I or Code.Conv_Ovf_I_Un => (object)(fromDouble ? checked((long)d) : l),
+            Code.Conv_Ovf_U1 or Code.Conv_Ovf_U1_Un => (object)((int)checked((byte)(fromDouble ? (long)d : l))),
+            Code.Conv_Ovf_U2 or Code.Conv_Ovf_U2_Un => (object)((int)checked((ushort)(fromDouble ? (long)d : l))),
+            Code.Conv_Ovf_I1 or Code.Conv_Ovf_I1_Un => (object)((int)checked((sbyte)(fromDouble ? (long)d : l))),
+            Code.Conv_Ovf_I2 or Code.Conv_Ovf_I2_Un => (object)((int)checked((short)(fromDouble ? (long)d : l))),
+            Code.Conv_Ovf_U4 or Code.Conv_Ovf_U4_Un => (object)(unchecked((int)checked((uint)(fromDouble ? (long)d : l)))),
+            Code.Conv_Ovf_U8 or Code.Conv_Ovf_U8_Un or Code.Conv_Ovf_U or Code.Conv_Ovf_U_Un => (object)(unchecked((long)checked((ulong)(fromDouble ? (long)d : l)))),
             _ => throw new InvalidProgramException(op.ToString()),
         };
     }
@@ -284,11 +284,12 @@ sealed class Frame
                 else { int i = (int)a; Push(op == Code.Shl ? i << n : op == Code.Shr ? i >> n : (int)((uint)i >> n)); }
                 break;
             }
-            case Code.Neg: a = Pop(); Push(a switch { int i => unchecked(-i), long l => unchecked(-l), _ => -(double)a }); break;
+            case Code.Neg: a = Pop(); Push(a switch { int i => (object)unchecked(-i), long l => unchecked(-l), _ => -(double)a }); break;
             case Code.Not: a = Pop(); Push(a is long l2 ? ~l2 : (object)~(int)a); break;
-            case >= Code.Conv_I1 and <= Code.Conv_U8: case Code.Conv_R_Un:
-            case Code.Conv_I: case Code.Conv_U: case >= Code.Conv_Ovf_I1_Un and <= Code.Conv_Ovf_U_Un:
-            case >= Code.Conv_Ovf_I1 and <= Code.Conv_Ovf_U8: case Code.Conv_Ovf_I: case Code.Conv_Ovf_U:
+            case Code.Conv_I1: case Code.Conv_I2: case Code.Conv_I4: case Code.Conv_I8: case Code.Conv_R4: case Code.Conv_R8:
+            case Code.Conv_U1: case Code.Conv_U2: case Code.Conv_U4: case Code.Conv_U8: case Code.Conv_I: case Code.Conv_U: case Code.Conv_R_Un:
+            case >= Code.Conv_Ovf_I1_Un and <= Code.Conv_Ovf_U_Un: case >= Code.Conv_Ovf_I1 and <= Code.Conv_Ovf_U8:
+            case Code.Conv_Ovf_I: case Code.Conv_Ovf_U:
                 Push(Conv(op, Pop())); break;
             case >= Code.Ldind_I1 and <= Code.Ldind_Ref: case Code.Ldobj: Push(Load(((Ref)Pop()).Get())); break;
             case >= Code.Stind_Ref and <= Code.Stind_R8: case Code.Stind_I: case Code.Stobj: b = Pop(); ((Ref)Pop()).Set(b); break;

@@ -17,6 +17,7 @@ namespace System.IO
 		public FileStream(string path, FileMode mode)
     	{
     		fmode = mode;
+    		faccess = mode == FileMode.Append ? FileAccess.Write : FileAccess.ReadWrite;
     		fpath = path;
     		InitialiseFileStream(path);
     	}

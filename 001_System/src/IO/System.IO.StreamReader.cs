@@ -67,7 +67,7 @@ namespace System.IO
 						if (ch == 13 && Peek() == 10) Read();
 						return sb.ToString();
 					default:
-						sb.Append((int)(ushort)ch);
+						sb.Append((char)ch);
 						break;
 				}
 			}

@@ -453,9 +453,9 @@ namespace System.Collections.Generic {
 
                     int x;
 
-                    // Shifting continues while the earlier element compares as anything other than
-                    // -1. The test depends on DefaultCompare returning exactly -1 for "less".
-                    for (x = i; x > h-1 && Comparer<T>.DefaultCompare(this[arr[x+index - h]], this[v]) != -1 ; x -= h)
+                    // Shifting continues while the earlier element compares as greater or equal
+                    // (>= 0); any negative result from DefaultCompare counts as "less".
+                    for (x = i; x > h-1 && Comparer<T>.DefaultCompare(this[arr[x+index - h]], this[v]) >= 0 ; x -= h)
                         arr[x + index] = arr[x + index - h];
 
                     arr[x + index] = v;
