@@ -19,3 +19,16 @@ public class ProgramTests
         Assert.Equal(Run.Expected(part + ".txt"), output);
     }
 }
+
+/// <summary>The library's short example, run as the README runs it.</summary>
+public class ExampleTests
+{
+    [Fact]
+    public void EchoesLinesWithLengthsAndWritesXml()
+    {
+        string path = Path.Combine(Directory.CreateTempSubdirectory().FullName, "lines.txt");
+        var (output, err, code) = Run.Program(Run.Dll("example", "example"), "one\ntwo <&>\n", null, path);
+        Assert.Equal(("3 one\n7 two <&>\nwrote " + path + ".xml\n", "", 0), (output, err, code));
+        Assert.Equal("<document><lines><line>one</line><line>two &lt;&amp;&gt;</line></lines></document>", File.ReadAllText(path + ".xml"));
+    }
+}

@@ -49,7 +49,7 @@ static class Program
             catch (Exception e) when (e is not ExitException)
             {
                 rt.FlushOut();
-                Console.Error.WriteLine("Unhandled exception: " + e.GetType().FullName + ": " + e.Message); if (Environment.GetEnvironmentVariable("HOST_DEBUG") != null) Console.Error.WriteLine(e);
+                Console.Error.WriteLine("Unhandled exception: " + e.GetType().FullName + ": " + e.Message);
                 return 1;
             }
         }
