@@ -41,16 +41,6 @@ namespace System
 			return Concat(new string[] { s1, s2, s3 });
 		}
 
-		public static string Concat(string s1, string s2, string s3, string s4)
-		{
-			return Concat(new string[] { s1, s2, s3, s4 });
-		}
-
-		public static string Concat(object o1, object o2)
-		{
-			return Concat(o1 == null ? null : o1.ToString(), o2 == null ? null : o2.ToString());
-		}
-
 		/// <summary>
 		/// A null part counts as empty.
 		/// </summary>
