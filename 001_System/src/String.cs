@@ -72,11 +72,7 @@ namespace System
 
 		public bool EndsWith(string value)
 		{
-			if (value.Length > Length) return false;
-			int start = Length - value.Length;
-			for (int i = 0; i < value.Length; i++)
-				if (this[start + i] != value[i]) return false;
-			return true;
+			return value.Length <= Length && MatchesAt(Length - value.Length, value);
 		}
 
 		public override bool Equals(object obj)
@@ -86,10 +82,7 @@ namespace System
 
 		public bool Equals(string value)
 		{
-			if (value == null || value.Length != Length) return false;
-			for (int i = 0; i < Length; i++)
-				if (this[i] != value[i]) return false;
-			return true;
+			return value != null && value.Length == Length && MatchesAt(0, value);
 		}
 
 		public CharEnumerator GetEnumerator()

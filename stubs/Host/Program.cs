@@ -46,7 +46,7 @@ static class Program
             {
                 return e.Code;
             }
-            catch (Exception e) when (e is not ExitException)
+            catch (Exception e)
             {
                 rt.FlushOut();
                 Console.Error.WriteLine("Unhandled exception: " + e.GetType().FullName + ": " + e.Message);

@@ -276,7 +276,6 @@ partial class Runtime
     {
         var self = args[0] is Ref r ? r.Get() : args[0];
         if (!md.IsVirtual || self == null) return Invoke(md, ctx, args);
-        if (self is Del d && md.Name == "Invoke") return Invoke(md, ctx, args);
         var rt = TypeOf(self);
         var (m, at) = FindOverride(rt, md, ctx.Type);
         if (rt.IsValueType && self is Boxed b && m.DeclaringType.IsValueType) args[0] = new Ref(b.Slot, 0);
