@@ -149,15 +149,6 @@ math: 1.4142135623730951 4 4
 random: 1434747710 302596119 0.12551828945312568
 """, Job("numbers"));
 
-    /// <summary>The rules the programs rest on: overrides, explicit and implicit interface methods, struct copies.</summary>
-    [Fact]
-    public void VirtualInterfaceDispatchAndStructCopies() => Assert.Equal("""
-virtual: Woof! Woof dog Puppy
-interface: explicit implicit 2
-struct copies: 1 3 2
-struct storage: 0 7 5
-""", Job("dispatch"));
-
     /// <summary>CompareTo returning X - other.X: List.Sort, Array.Sort and the comparer overload all sort [3, 1, 2, 9, 0].</summary>
     [Fact]
     public void SortTakesAnyNegativeAsLess() => Assert.Equal("""

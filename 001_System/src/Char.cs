@@ -1,5 +1,3 @@
-using CSharpLibs.Annotations;
-
 namespace System
 {
 	public partial struct Char

@@ -22,8 +22,7 @@ namespace System
 		}
 
 		/// <summary>
-		/// The type's full name, then the message: the form the stand-in prints for an unhandled
-		/// throw.
+		/// The type's full name, then the message.
 		/// </summary>
 		public override string ToString()
 		{

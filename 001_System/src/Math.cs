@@ -24,8 +24,6 @@ namespace System
 	[Builtin]
 	public class Random : Object
 	{
-		int state;
-
 		[BuiltinMethod]
 		[BuiltinSemantics("random_init")]
 		public Random(int seed)

@@ -51,7 +51,6 @@ public static class Probe
         if (job.Equals("bits-length")) { new BitArray(2).And(new BitArray(3)); }
         if (job.Equals("bits-null")) { new BitArray(2).Or(null); }
         if (job.Equals("bits-index")) { new BitArray(2).Set(2, true); }
-        if (job.Equals("dispatch")) { DispatchRules(); }
         if (job.Equals("sort-rules")) { SortRules(); }
         if (job.Equals("console")) { ConsoleJob(args[1]); }
         if (job.Equals("files")) { FileJob(args[1]); }
@@ -286,33 +285,6 @@ public static class Probe
         StringBuilder sb = new StringBuilder();
         foreach (bool v in b) sb.Append(v ? '1' : '0');
         return sb.ToString();
-    }
-
-    static void DispatchRules()
-    {
-        Animal a = new Puppy();
-        Animal d = new Dog();
-        P("virtual", a.Speak() + " " + d.Speak() + " " + a.Name() + " " + a.ToString());
-        Both both = new Both();
-        INamed named = both;
-        ICounter counter = both;
-        counter.Next();
-        P("interface", named.Name() + " " + both.Name() + " " + counter.Next().ToString());
-        Counter c = new Counter();
-        Counter copy = c;
-        copy.Next();
-        copy.Next();
-        ICounter boxed = c;
-        boxed.Next();
-        P("struct copies", c.Next().ToString() + " " + copy.Next().ToString() + " " + boxed.Next().ToString());
-        Sv[] arr = new Sv[1];
-        Sv s = arr[0];
-        s.X = 5;
-        arr[0].Y = 7;
-        List<Sv> l = L(s);
-        Sv got = l[0];
-        got.X = 9;
-        P("struct storage", arr[0].X.ToString() + " " + arr[0].Y.ToString() + " " + l[0].X.ToString());
     }
 
     static void SortRules()

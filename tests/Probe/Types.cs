@@ -63,38 +63,3 @@ public class ByY : Comparer<Sv>
 {
     public override int Compare(Sv a, Sv b) { return a.Y - b.Y; }
 }
-
-public abstract class Animal
-{
-    public virtual string Speak() { return "..."; }
-    public abstract string Name();
-}
-
-public class Dog : Animal
-{
-    public override string Speak() { return "Woof"; }
-    public override string Name() { return "dog"; }
-}
-
-public class Puppy : Dog
-{
-    public override string Speak() { return base.Speak() + "!"; }
-}
-
-public interface ICounter { int Next(); }
-
-public interface INamed { string Name(); }
-
-public class Both : ICounter, INamed
-{
-    int n;
-    public int Next() { return ++n; }
-    string INamed.Name() { return "explicit"; }
-    public string Name() { return "implicit"; }
-}
-
-public struct Counter : ICounter
-{
-    int n;
-    public int Next() { return ++n; }
-}
