@@ -54,7 +54,7 @@ union: 0 1 2 3 4 5 6 7 8 9 10 11 12 13 14 / 15
 intersect: 5 6 7 8 9
 except: 0 1 2 3 4
 subset: True False True False
-overlaps: True False True False
+overlaps: True False True False True
 removewhere: 8 1 3 5 7 9 11 13
 copyto: 0 0 5 6 7 8 9
 empty: False 0
@@ -111,6 +111,7 @@ resize: 9 0 0 0 0 0 5 4 0 0
 shrink: 9 0
 reverse: 4 5 7 8 6 9
 reverse range: 4 8 7 5 6 9
+copy within: 4 4 8 7 6 9
 strings: a b c 2
 """, Job("array"));
 
@@ -178,7 +179,7 @@ line
 4:gamma
 end of input: True
 back: to the file 12 True
-""", JobWithInput("console", "alpha\nbeta\n\ngamma", Path.Combine(TempDir(), "out.txt")));
+""", JobWithInput("console", "alpha\r\nbeta\n\ngamma", Path.Combine(TempDir(), "out.txt")));
 
     /// <summary>Job 12: File, FileStream in each mode, StreamReader and StreamWriter, FileInfo.</summary>
     [Fact]
@@ -238,5 +239,20 @@ reader: True name value
         if (job == "create-existing") File.WriteAllText(path, "x");
         var (output, err, code) = Run.Program(Run.Dll("tests/Probe", "Probe"), "", null, job, path);
         Assert.Equal(("", "Unhandled exception: " + string.Format(error, path) + "\n", 1), (output, err, code));
+    }
+
+    /// <summary>Job 15: Parse of a number beyond the type's range overflows instead of keeping the low bits.</summary>
+    [Theory]
+    [InlineData("byte", "256")]
+    [InlineData("sbyte", "128")]
+    [InlineData("short", "-32769")]
+    [InlineData("ushort", "65536")]
+    [InlineData("int", "2147483648")]
+    [InlineData("uint", "4294967296")]
+    [InlineData("char", "65536")]
+    public void ParseBeyondRangeOverflows(string type, string text)
+    {
+        var (output, err, code) = Run.Program(Run.Dll("tests/Probe", "Probe"), "", null, "parse", type, text);
+        Assert.Equal(("", "Unhandled exception: System.OverflowException: Arithmetic operation resulted in an overflow.\n", 1), (output, err, code));
     }
 }

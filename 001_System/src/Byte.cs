@@ -13,8 +13,8 @@ namespace System {
 
 		public static byte Parse (string sv)
 		{
-			// Parsed as unsigned and cast down to byte, whose range is 0..255.
-			return (byte) PrimitiveHelper.ParseUSignIntegral (sv);
+			// Parsed as unsigned; a value outside byte's range 0..255 overflows.
+			return checked ((byte) PrimitiveHelper.ParseUSignIntegral (sv));
 		}
 
 		public int CompareTo(object value)

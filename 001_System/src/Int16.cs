@@ -13,8 +13,8 @@ namespace System {
 
 		public static short Parse (string sv)
 		{
-            // The ParseIntegral result is cast down to short, whose range is MinValue..MaxValue.
-            return (short)PrimitiveHelper.ParseIntegral(sv);
+            // A ParseIntegral result outside short's range MinValue..MaxValue overflows.
+            return checked((short)PrimitiveHelper.ParseIntegral(sv));
         }
 
 		public int CompareTo(object value)

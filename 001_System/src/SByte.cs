@@ -13,8 +13,8 @@ namespace System {
 
 		public static sbyte Parse (string sv)
 		{
-            // The ParseIntegral result is cast down to sbyte, whose range is MinValue..MaxValue.
-            return (sbyte)PrimitiveHelper.ParseIntegral(sv);
+            // A ParseIntegral result outside sbyte's range MinValue..MaxValue overflows.
+            return checked((sbyte)PrimitiveHelper.ParseIntegral(sv));
         }
 
 		public int CompareTo(object value)

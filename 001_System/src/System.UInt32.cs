@@ -15,7 +15,7 @@ namespace System
 		
 		public static uint Parse(string sv)
 		{
-			return (uint)PrimitiveHelper.ParseUSignIntegral(sv);
+			return checked((uint)PrimitiveHelper.ParseUSignIntegral(sv));
 		}
 	}
 }

@@ -18,11 +18,10 @@ namespace System {
         private UInt16 ff;
     
         /// <summary>
-        /// The cast to UInt16 keeps only the low 16 bits in an unchecked context, so a parsed value
-        /// above MaxValue wraps instead of failing.
+        /// The cast to UInt16 is checked, so a parsed value above MaxValue overflows.
         /// </summary>
         public static UInt16 Parse(String sv) {
-            return (UInt16) PrimitiveHelper.ParseUSignIntegral(sv);
+            return checked((UInt16) PrimitiveHelper.ParseUSignIntegral(sv));
         }
 
         public int CompareTo(object value) {

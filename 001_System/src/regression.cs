@@ -61,7 +61,7 @@ public partial struct Char: IUSignIntegralValue, IComparable, IComparable<char>,
 	char ff;
 	
 	public static char Parse(string sv) {
-		return (char)PrimitiveHelper.ParseUSignIntegral(sv);
+		return checked((char)PrimitiveHelper.ParseUSignIntegral(sv));
 	}
 
 	public static bool IsDigit(char c) { return ('0'<=c && c<='9'); }
@@ -408,7 +408,7 @@ public partial struct Int32: ISignIntegralValue, IComparable, IComparable<int>, 
 	public const int MinValue = -2147483648;	
 		
 	public static int Parse(string sv) {
-		return (int)PrimitiveHelper.ParseIntegral(sv);
+		return checked((int)PrimitiveHelper.ParseIntegral(sv));
 	}
 	
 	[CSharpLibs.Annotations.DummyPrimitiveField]
@@ -714,6 +714,11 @@ public abstract class Array: Object, ICloneable {
 
 	public static void Copy<T>(T[] sourceArray, int sourceIndex, T[] destinationArray, int destinationIndex, int length) 
 	{ 
+		// Within one array, a copy to a higher index runs from the end, so no source element is
+		// overwritten before it is read.
+		if (sourceArray == destinationArray && destinationIndex > sourceIndex)
+			for(int i=length-1;i>=0;i--) destinationArray[destinationIndex+i] = sourceArray[sourceIndex+i];
+		else
 		for(int i=0;i<length;i++) destinationArray[destinationIndex+i] = sourceArray[sourceIndex+i]; 
 	} // Copy one-dimensional array
 	

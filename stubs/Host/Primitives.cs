@@ -54,6 +54,7 @@ partial class Runtime
     const int InitialCapacity = 8;
     static readonly StreamWriter stdout = new(Console.OpenStandardOutput(), new UTF8Encoding(false));
     static StreamReader stdin;
+    static int? peeked;
     readonly ConditionalWeakTable<string, object> stringIds = new();
     int nextStringId = 1 << 24;
     readonly Dictionary<string, long> creationTimes = new();
@@ -132,10 +133,15 @@ partial class Runtime
             case "exit_program": FlushOut(); throw new ExitException(ToInt(args[0]));
             case "monitor_enter": case "monitor_exit": case "havoc_externalstate": case "stdout_init": case "stdin_init": return null;
             case "stdout_writechar": stdout.Write(unchecked((char)ToInt(args[1]))); return null;
-            case "stdin_readchar":
+            case "stdin_readchar": case "stdin_peekchar":
+            {
                 FlushOut();
                 stdin ??= new StreamReader(Console.OpenStandardInput(), new UTF8Encoding(false));
-                return stdin.Read();
+                // A peeked char is kept until the next read takes it.
+                int c = peeked ?? stdin.Read();
+                peeked = name == "stdin_peekchar" ? c : null;
+                return c;
+            }
 
             case "object_gethashcode": return Identity(This(args));
             case "object_hashcode_static": return Identity(args[0]);

@@ -61,6 +61,7 @@ public static class Probe
         if (job.Equals("text")) { TextJob(); }
         if (job.Equals("numbers")) { NumberJob(); }
         if (job.Equals("float-rules")) { FloatRules(); }
+        if (job.Equals("parse")) { Console.WriteLine(ParseAs(args[1], args[2])); }
         if (job.Equals("exit")) { Console.WriteLine("before"); Environment.Exit(3); Console.WriteLine("after"); }
     }
 
@@ -130,7 +131,7 @@ public static class Probe
         P("intersect", Sorted(n));
         P("except", Sorted(e));
         P("subset", B(n.IsSubsetOf(a)) + " " + B(a.IsSubsetOf(n)) + " " + B(a.IsSupersetOf(n)) + " " + B(n.IsSupersetOf(a)));
-        P("overlaps", B(a.Overlaps(b)) + " " + B(e.Overlaps(b)) + " " + B(n.SetEquals(L(9, 8, 7, 6, 5))) + " " + B(n.SetEquals(L(5, 6))));
+        P("overlaps", B(a.Overlaps(b)) + " " + B(e.Overlaps(b)) + " " + B(n.SetEquals(L(9, 8, 7, 6, 5))) + " " + B(n.SetEquals(L(5, 6))) + " " + B(n.SetEquals(L(5, 6, 7, 8, 9, 9))));
         P("removewhere", u.RemoveWhere(x => x % 2 == 0).ToString() + " " + Sorted(u));
         int[] arr = new int[7];
         n.CopyTo(arr, 1);
@@ -245,6 +246,8 @@ public static class Probe
         P("reverse", JA(r));
         Array.Reverse(r, 1, 3);
         P("reverse range", JA(r));
+        Array.Copy(r, 0, r, 1, 3);
+        P("copy within", JA(r));
         string[] s = { "b", "c", "a" };
         Array.Sort(s);
         P("strings", JA(s) + " " + Array.IndexOf(s, "c").ToString());
@@ -484,6 +487,17 @@ public static class Probe
         P("math", Math.Sqrt(2.0).ToString() + " " + Math.Abs(-4).ToString() + " " + Math.Abs(4).ToString());
         Random r = new Random(42);
         P("random", r.Next().ToString() + " " + r.Next().ToString() + " " + r.NextDouble().ToString());
+    }
+
+    static string ParseAs(string type, string text)
+    {
+        if (type.Equals("byte")) return byte.Parse(text).ToString();
+        if (type.Equals("sbyte")) return sbyte.Parse(text).ToString();
+        if (type.Equals("short")) return short.Parse(text).ToString();
+        if (type.Equals("ushort")) return ushort.Parse(text).ToString();
+        if (type.Equals("int")) return int.Parse(text).ToString();
+        if (type.Equals("uint")) return uint.Parse(text).ToString();
+        return ((int)char.Parse(text)).ToString();
     }
 
     static void FloatRules()

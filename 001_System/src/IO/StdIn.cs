@@ -18,9 +18,13 @@ namespace System.IO {
 		{
 		}
 
+		[BuiltinMethod]
+		[BuiltinSemantics("stdin_peekchar")]
+		[UsedModStatics("System.ExternalState.fsstate")]
 		public override int Peek ()
 		{
-			Environment.Exit (1);
+			// The body only returns -1; the modelled look at the next char, which is not
+			// consumed, comes from BuiltinSemantics.
 			return -1;
 		}
 

@@ -5,12 +5,12 @@ namespace System.Threading
 	[Builtin]
 	public static class Monitor
 	{
-		[BuiltinMethod][BuiltinSemantics("monitor_exit")]
+		[BuiltinMethod][BuiltinSemantics("monitor_enter")]
 		public static void Enter(object obj)
 		{
 		}
 		
-		[BuiltinMethod][BuiltinSemantics("monitor_enter")]
+		[BuiltinMethod][BuiltinSemantics("monitor_exit")]
 		public static void Exit(object obj)
 		{
 		}

@@ -32,7 +32,7 @@ namespace System.Collections.Generic {
 
 		}
 
-		public List(IEnumerable<T> oc) {
+		public List(IEnumerable<T> oc) : this() {
 			AddRange(oc);
 		}
 
@@ -735,15 +735,15 @@ namespace System.Collections.Generic {
 
 		public bool SetEquals(IEnumerable<T> other) {
 			int othercount = 0;
+			var flags = new bool[capacity];
 			var ie = other.GetEnumerator();
 			while(ie.MoveNext()) {
-				othercount++;
 				var pos = TablePosFor(ie.Current);
 				if(GetHashAndValidForIndex(pos) < 0)
 					return false;
+				if(!flags[pos]) { flags[pos] = true; othercount++; }
 			}
-			// othercount counts duplicates in other, so the comparison with card depends on other
-			// having no repeats.
+			// othercount counts each distinct slot of other once, so repeats in other do not count.
 			return othercount == card;
 		}
 
