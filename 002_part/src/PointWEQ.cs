@@ -28,6 +28,6 @@ public class PointWEQ : IEquatable<PointWEQ>, IComparable<PointWEQ> {
     public int CompareTo(PointWEQ other) {
         if (X != other.X)
             return X - other.X;
-        return Y - other.Y; ;
+        return Y - other.Y;
     }
 }

@@ -7,19 +7,19 @@ public class ListNode {
     // Create a list of k elements
     public static ListNode makeListSize(int k) {
         // Each new node is pushed on the front, so k of 0 or less returns null.
-        ListNode San = null;
+        ListNode head = null;
 
         for (int i = 0; i < k; i++) {
-            DataNode cymbeline = DataNode.makeRandomDataNode();
+            DataNode data = DataNode.makeRandomDataNode();
 
-            ListNode old = new ListNode();
-            old.data = cymbeline;
-            old.next = San;
+            ListNode node = new ListNode();
+            node.data = data;
+            node.next = head;
 
-            San = old;
+            head = node;
         }
 
-        return San;
+        return head;
     }
 
     // Print the list
