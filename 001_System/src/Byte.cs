@@ -6,7 +6,7 @@ namespace System {
 	[StructLayout(LayoutKind.Auto)]
 	[Builtin]
 	public struct Byte: IUSignIntegralValue, IComparable, IComparable<byte>, IEquatable<byte> {
-		public const byte MaxValue = (byte)255;
+		public const byte MaxValue = 255;
 		public const byte MinValue = 0x00;
 		[DummyPrimitiveField]
 		byte ff;

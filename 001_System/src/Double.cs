@@ -26,7 +26,7 @@ namespace System {
 			if (d1 > d2)
 				return 1;
 			if (d1 != d2) {
-				//lo que nos queda es NaN en d1 o d2
+				// What is left: d1 or d2 is NaN
 				if (!IsNaN (d1))
 					return 1;
 				if (!IsNaN (d2))

@@ -6,8 +6,8 @@ namespace System {
 	[StructLayout(LayoutKind.Auto)]
 	[Builtin]
 	public struct Int16: ISignIntegralValue, IComparable, IComparable<short>, IEquatable<short> {
-		public const short MaxValue = (short)32767;
-		public const short MinValue = unchecked((short)-32768);
+		public const short MaxValue = 32767;
+		public const short MinValue = -32768;
         [DummyPrimitiveField]
         short ff;
 

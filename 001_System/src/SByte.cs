@@ -6,8 +6,8 @@ namespace System {
 	[StructLayout(LayoutKind.Auto)]
 	[Builtin]
 	public struct SByte: ISignIntegralValue, IComparable, IComparable<sbyte>, IEquatable<sbyte> {
-		public const sbyte MaxValue = (sbyte)127;
-		public const sbyte MinValue = unchecked((sbyte)-128);
+		public const sbyte MaxValue = 127;
+		public const sbyte MinValue = -128;
         [DummyPrimitiveField]
         sbyte ff;
 

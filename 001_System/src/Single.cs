@@ -25,7 +25,7 @@ namespace System {
 			if (f1 > f2)
 				return 1;
 			if (f1 != f2) {
-				//lo que nos queda es NaN en f1 o f2
+				// What is left: f1 or f2 is NaN
 				if (!IsNaN (f1))
 					return 1;
 				if (!IsNaN (f2))

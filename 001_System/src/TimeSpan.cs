@@ -62,7 +62,7 @@ namespace System
 		{
 			// totalSeconds is bounded by 2^31 * 2^12 + 2^31 * 2^8 + 2^31,
 			// which is less than 2^44, meaning we won't overflow totalSeconds.
-			long totalSeconds = (long)hour * 3600L + (long)minute * 60L + (long)second;
+			long totalSeconds = hour * 3600L + minute * 60L + second;
             // Example: 1 h 2 min 3 s is 3723 s, which is 37,230,000,000 ticks.
             return totalSeconds * 10000000L;
 		}
@@ -74,7 +74,7 @@ namespace System
 		}
 
 		//
-		// Propiedades
+		// Properties
 		//
 		public int Days {
 			get {

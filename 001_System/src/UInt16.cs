@@ -10,7 +10,7 @@ namespace System {
     [Builtin]
     [StructLayout(LayoutKind.Auto)]
     public struct UInt16 : IUSignIntegralValue, IComparable, IComparable<UInt16>, IEquatable<UInt16> {
-        public const UInt16 MaxValue = (UInt16)65535;
+        public const UInt16 MaxValue = 65535;
         
         public const UInt16 MinValue = 0;
 

@@ -203,15 +203,13 @@ public class FileInfo: FileSystemInfo {
 
 	public DirectoryInfo Directory { 
 		get { 
-			string parent = DirectoryName; 
-			return new DirectoryInfo(parent);
+			return new DirectoryInfo(DirectoryName);
 		}
 	}
 
 	public string DirectoryName { 
 		get { 
-               string result=Path.GetDirectoryName(FullPath);
-		 return result; 
+		 return Path.GetDirectoryName(FullPath); 
 	}
 	}
 
@@ -808,8 +806,8 @@ public abstract class Array: Object, ICloneable {
 	public static int LastIndexOf<T>(T[] array, T value, int startIndex, int count) { 
 		if(array.Length == 0) return -1;
 		// Lowest index examined; for startIndex 5 and count 3 the loop checks 5, 4 and 3.
-		int flowerbound = startIndex-count+1;
-		for(int i=startIndex; i>=flowerbound; i--) if(System.Collections.Generic.EqualityComparer<T>.DefaultEquals(array[i],value)) return i; 
+		int lowerBound = startIndex-count+1;
+		for(int i=startIndex; i>=lowerBound; i--) if(System.Collections.Generic.EqualityComparer<T>.DefaultEquals(array[i],value)) return i; 
 		return -1;
 	}
 

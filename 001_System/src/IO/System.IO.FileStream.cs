@@ -51,7 +51,7 @@ namespace System.IO
         {
         	byte[] arr = new byte[1];
 			if (Read(arr, 0, 1) == 0) return -1;
-			return (int)arr[0];
+			return arr[0];
         }
         
         [BuiltinMethod][BuiltinSemantics("filestream_seek")][UsedModStatics("System.ExternalState.fsstate")]
@@ -68,7 +68,7 @@ namespace System.IO
         public override void WriteByte(byte value)
         {
 			byte[] arr = new byte[1];
-			arr[0] = (byte)value;
+			arr[0] = value;
 			Write(arr, 0, 1);
         }
         

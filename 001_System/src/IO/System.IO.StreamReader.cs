@@ -78,7 +78,7 @@ namespace System.IO
 			char[] data = new char[4096];
 			int tr;
 			var sb = new System.Text.StringBuilder();
-			while ((tr = Read(data, 0, data.Length)) != 0) sb.Append(data, (int)tr);
+			while ((tr = Read(data, 0, data.Length)) != 0) sb.Append(data, tr);
 			return sb.ToString();
 		}
 	}

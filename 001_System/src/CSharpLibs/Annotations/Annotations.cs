@@ -2,7 +2,7 @@ using System;
 
 namespace CSharpLibs.Annotations {
     ///<summary>
-    /// Each primitive type has a single dummy field of some primitive tpye. They are marked with this attribute.
+    /// Each primitive type has a single dummy field of some primitive type. They are marked with this attribute.
     ///</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public class DummyPrimitiveFieldAttribute : Attribute  {

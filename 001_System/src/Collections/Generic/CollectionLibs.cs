@@ -809,8 +809,7 @@ namespace System.Collections.Generic {
 		/// </summary>
 		static int HashForStore(T item) {
 			if(item == null) return 0;
-			var hash = item.GetHashCode();
-			return (hash & 0x7fffffff);
+			return item.GetHashCode() & Int32.MaxValue;
 		}
 
 		/// <summary>
@@ -824,8 +823,7 @@ namespace System.Collections.Generic {
 			if(item == null) 
 				hash = 0;
 			else {
-				var hh = item.GetHashCode();
-				 hash = (hh & 0x7fffffff);
+				 hash = item.GetHashCode() & Int32.MaxValue;
 			}
 			
 			// capacity must be non-zero here, or the modulo throws.
