@@ -9,7 +9,7 @@ namespace System {
 		public const byte MaxValue = 255;
 		public const byte MinValue = 0x00;
 		[DummyPrimitiveField]
-		byte ff;
+		byte m_value;
 
 		public static byte Parse (string sv)
 		{
@@ -25,17 +25,17 @@ namespace System {
 
 		public int CompareTo(byte value)
 		{
-			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+			return PrimitiveHelper.DoCompareOpIntegral(m_value, value);
 		}
 
 		public bool Equals(byte obj)
 		{
-			return ff == obj;
+			return m_value == obj;
 		}
 
 		public override string ToString()
 		{
-			return PrimitiveHelper.USignIntegralToString(ff);
+			return PrimitiveHelper.USignIntegralToString(m_value);
 		}
     }
 }

@@ -10,17 +10,17 @@ namespace System
 
 		public int CompareTo(char value)
 		{
-			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+			return PrimitiveHelper.DoCompareOpIntegral(m_value, value);
 		}
 
 		public bool Equals(char obj)
 		{
-			return ff == obj;
+			return m_value == obj;
 		}
 
 		public override string ToString()
 		{
-			return new String(new char[] { ff });
+			return new String(new char[] { m_value });
 		}
 	}
 }

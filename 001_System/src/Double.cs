@@ -13,7 +13,7 @@ namespace System {
 		public const double PositiveInfinity = 1.0/0.0;
 		public const double NaN = 0.0 / 0.0;
 
-		[DummyPrimitiveField] double ff;
+		[DummyPrimitiveField] double m_value;
 
 		/// <summary>
 		/// Orders two doubles as -1, 0 or 1. When neither is less nor greater, the result depends
@@ -79,17 +79,17 @@ namespace System {
 
 		public int CompareTo(double value)
 		{
-			return DoCompareOpFloatPoint(ff, value);
+			return DoCompareOpFloatPoint(m_value, value);
 		}
 
 		public bool Equals(double obj)
 		{
-			return DoEqualsOpFloatPoint(ff, obj);
+			return DoEqualsOpFloatPoint(m_value, obj);
 		}
 
 		public override string ToString()
 		{
-			return PrimitiveHelper.FloatPointToString(ff);
+			return PrimitiveHelper.FloatPointToString(m_value);
 		}
 	}
 }

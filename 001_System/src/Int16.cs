@@ -9,7 +9,7 @@ namespace System {
 		public const short MaxValue = 32767;
 		public const short MinValue = -32768;
         [DummyPrimitiveField]
-        short ff;
+        short m_value;
 
 		public static short Parse (string sv)
 		{
@@ -25,17 +25,17 @@ namespace System {
 
 		public int CompareTo(short value)
 		{
-			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+			return PrimitiveHelper.DoCompareOpIntegral(m_value, value);
 		}
 
 		public bool Equals(short obj)
 		{
-			return ff == obj;
+			return m_value == obj;
 		}
 
 		public override string ToString()
 		{
-			return PrimitiveHelper.IntegralToString(ff);
+			return PrimitiveHelper.IntegralToString(m_value);
 		}
     }
 }

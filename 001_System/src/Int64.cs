@@ -10,17 +10,17 @@ namespace System
 
 		public int CompareTo(long value)
 		{
-			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+			return PrimitiveHelper.DoCompareOpIntegral(m_value, value);
 		}
 
 		public bool Equals(long obj)
 		{
-			return ff == obj;
+			return m_value == obj;
 		}
 
 		public override string ToString()
 		{
-			return PrimitiveHelper.IntegralToString(ff);
+			return PrimitiveHelper.IntegralToString(m_value);
 		}
 	}
 }

@@ -71,7 +71,7 @@ namespace System
 	public struct Boolean
 	{
 		[DummyPrimitiveField]
-		bool ff;
+		bool m_value;
 	}
 
 	[Builtin]

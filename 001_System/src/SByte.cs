@@ -9,7 +9,7 @@ namespace System {
 		public const sbyte MaxValue = 127;
 		public const sbyte MinValue = -128;
         [DummyPrimitiveField]
-        sbyte ff;
+        sbyte m_value;
 
 		public static sbyte Parse (string sv)
 		{
@@ -25,17 +25,17 @@ namespace System {
 
 		public int CompareTo(sbyte value)
 		{
-			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+			return PrimitiveHelper.DoCompareOpIntegral(m_value, value);
 		}
 
 		public bool Equals(sbyte obj)
 		{
-			return ff == obj;
+			return m_value == obj;
 		}
 
 		public override string ToString()
 		{
-			return PrimitiveHelper.IntegralToString(ff);
+			return PrimitiveHelper.IntegralToString(m_value);
 		}
     }
 }

@@ -13,7 +13,7 @@ namespace System {
 		public const float NegativeInfinity = -1.0f/0.0f;
 		public const float NaN = 0.0f / 0.0f;
 
-		[DummyPrimitiveField] float ff;
+		[DummyPrimitiveField] float m_value;
 
 		/// <summary>
 		/// Same ordering as Double: values that both pass IsNaN compare as 0.
@@ -76,17 +76,17 @@ namespace System {
 
 		public int CompareTo(float value)
 		{
-			return DoCompareOpFloatPoint(ff, value);
+			return DoCompareOpFloatPoint(m_value, value);
 		}
 
 		public bool Equals(float obj)
 		{
-			return DoEqualsOpFloatPoint(ff, obj);
+			return DoEqualsOpFloatPoint(m_value, obj);
 		}
 
 		public override string ToString()
 		{
-			return PrimitiveHelper.SingleToString(ff);
+			return PrimitiveHelper.SingleToString(m_value);
 		}
 	}
 }

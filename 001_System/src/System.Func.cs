@@ -7,5 +7,5 @@ namespace System
 	public delegate T1 Func<T0, T1>(T0 arg);
 	
 	[Builtin]
-	public delegate T3 Func<T0, T1, T3>(T0 arg1, T1 arg2);
+	public delegate T2 Func<T0, T1, T2>(T0 arg1, T1 arg2);
 }

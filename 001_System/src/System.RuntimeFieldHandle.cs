@@ -7,6 +7,6 @@ namespace System
 	public struct RuntimeFieldHandle
 	{
 		[DummyPrimitiveField]
-		int ff;
+		int m_value;
 	}
 }

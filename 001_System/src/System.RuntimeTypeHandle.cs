@@ -7,6 +7,6 @@ namespace System
 	public struct RuntimeTypeHandle
 	{
 		[DummyPrimitiveField]
-		int ff;
+		int m_value;
 	}
 }

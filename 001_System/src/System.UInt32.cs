@@ -8,7 +8,7 @@ namespace System
 	public partial struct UInt32 : IUSignIntegralValue, IComparable, IComparable<uint>, IEquatable<uint>
 	{
 		[DummyPrimitiveField]
-		uint ff;
+		uint m_value;
 		
 		public const uint MaxValue = 4294967295;
 		public const uint MinValue = 0;

@@ -8,7 +8,7 @@ namespace System
 	public partial struct UInt64 : IUSignIntegralValue, IComparable, IComparable<ulong>, IEquatable<ulong>
 	{
 		[DummyPrimitiveField]
-		ulong ff;
+		ulong m_value;
 		
 		public const ulong MaxValue = 18446744073709551615;
 		public const ulong MinValue = 0;

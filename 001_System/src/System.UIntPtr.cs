@@ -7,6 +7,6 @@ namespace System
 	public struct UIntPtr
 	{
 		[DummyPrimitiveField]
-		uint ff;
+		uint m_value;
 	}
 }

@@ -8,6 +8,6 @@ namespace System
 	{
 		// Dummy
 		[DummyPrimitiveField]
-		int ff;
+		int m_value;
 	}
 }

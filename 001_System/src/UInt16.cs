@@ -15,7 +15,7 @@ namespace System {
         public const UInt16 MinValue = 0;
 
         [DummyPrimitiveField]
-        private UInt16 ff;
+        private UInt16 m_value;
     
         /// <summary>
         /// The cast to UInt16 is checked, so a parsed value above MaxValue overflows.
@@ -30,15 +30,15 @@ namespace System {
         }
 
         public int CompareTo(UInt16 value) {
-            return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+            return PrimitiveHelper.DoCompareOpIntegral(m_value, value);
         }
 
         public bool Equals(UInt16 obj) {
-            return ff == obj;
+            return m_value == obj;
         }
 
         public override string ToString() {
-            return PrimitiveHelper.USignIntegralToString(ff);
+            return PrimitiveHelper.USignIntegralToString(m_value);
         }
     }
 

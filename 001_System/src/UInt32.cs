@@ -10,17 +10,17 @@ namespace System
 
 		public int CompareTo(uint value)
 		{
-			return PrimitiveHelper.DoCompareOpIntegral(ff, value);
+			return PrimitiveHelper.DoCompareOpIntegral(m_value, value);
 		}
 
 		public bool Equals(uint obj)
 		{
-			return ff == obj;
+			return m_value == obj;
 		}
 
 		public override string ToString()
 		{
-			return PrimitiveHelper.USignIntegralToString(ff);
+			return PrimitiveHelper.USignIntegralToString(m_value);
 		}
 	}
 }

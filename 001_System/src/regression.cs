@@ -58,7 +58,7 @@ namespace System {
 [CSharpLibs.Annotations.Builtin]
 public partial struct Char: IUSignIntegralValue, IComparable, IComparable<char>, IEquatable<char> {
 	[CSharpLibs.Annotations.DummyPrimitiveField]
-	char ff;
+	char m_value;
 	
 	public static char Parse(string sv) {
 		return checked((char)PrimitiveHelper.ParseUSignIntegral(sv));
@@ -410,7 +410,7 @@ public partial struct Int32: ISignIntegralValue, IComparable, IComparable<int>, 
 	}
 	
 	[CSharpLibs.Annotations.DummyPrimitiveField]
-   int ff;
+   int m_value;
 }
 }
 
@@ -422,7 +422,7 @@ public partial struct Int64: ISignIntegralValue, IComparable, IComparable<long>,
 	public const long MinValue = -9223372036854775808;	
 	
 	[CSharpLibs.Annotations.DummyPrimitiveField]
-	long ff;
+	long m_value;
    
 	public static long Parse(string sv) {
 		return PrimitiveHelper.ParseIntegral(sv);

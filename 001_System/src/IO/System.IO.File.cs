@@ -6,13 +6,13 @@ namespace System.IO
 	[Builtin]
 	public static class File
 	{
-		public static void Copy(string s, string d)
+		public static void Copy(string sourceFileName, string destFileName)
 		{
-			Copy(s, d, false);
+			Copy(sourceFileName, destFileName, false);
 		}
 		
 		[BuiltinMethod][UsedModStatics("System.ExternalState.fsstate")][BuiltinSemantics("file_copy")]
-		public static void Copy(string s, string d, bool flag)
+		public static void Copy(string sourceFileName, string destFileName, bool overwrite)
 		{
 		}
 		
@@ -22,18 +22,18 @@ namespace System.IO
 		}
 		
 		[BuiltinMethod][UsedModStatics("System.ExternalState.fsstate")][BuiltinSemantics("file_delete")]
-		public static void Delete(string s)
+		public static void Delete(string path)
 		{
 		}
 		
 		[BuiltinMethod][UsedModStatics("System.ExternalState.fsstate")][BuiltinSemantics("file_exists")]
-		public static bool Exists(string s)
+		public static bool Exists(string path)
 		{
 			return false;
 		}
 		
 		[BuiltinMethod][UsedModStatics("System.ExternalState.fsstate")][BuiltinSemantics("file_move")]
-		public static void Move(string s, string d)
+		public static void Move(string sourceFileName, string destFileName)
 		{
 		}
 		
@@ -57,40 +57,40 @@ namespace System.IO
 			return new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
 		}
 		
-		public static string[] ReadAllLines(string s)
+		public static string[] ReadAllLines(string path)
 		{
-			StreamReader rd = new StreamReader(s);
+			StreamReader rd = new StreamReader(path);
 			var data = new List<string>();
-			string ll = rd.ReadLine();
-			while (ll != null) {
-				data.Add(ll);
-				ll = rd.ReadLine();
+			string line = rd.ReadLine();
+			while (line != null) {
+				data.Add(line);
+				line = rd.ReadLine();
 			}
 			rd.Close();
 			return data.ToArray();
 		}
 		
-		public static string ReadAllText(string s)
+		public static string ReadAllText(string path)
 		{
-			StreamReader rd = OpenText(s);
+			StreamReader rd = OpenText(path);
 			string txt = rd.ReadToEnd();
 			rd.Close();
 			return txt;
 		}
 		
-		public static void WriteAllLines(string s, string[] lines)
+		public static void WriteAllLines(string path, string[] lines)
 		{
-			StreamWriter rd = new StreamWriter(s);
+			StreamWriter wr = new StreamWriter(path);
 			for (int i=0; i < lines.Length; i++)
-				rd.WriteLine(lines[i]);
-			rd.Close();
+				wr.WriteLine(lines[i]);
+			wr.Close();
 		}
 		
-		public static void WriteAllText(string s, string txt)
+		public static void WriteAllText(string path, string txt)
 		{
-			StreamWriter rd = new StreamWriter(s);
-			rd.Write(txt);
-			rd.Close();
+			StreamWriter wr = new StreamWriter(path);
+			wr.Write(txt);
+			wr.Close();
 		}
 	}
 }

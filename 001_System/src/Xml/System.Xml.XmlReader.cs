@@ -12,83 +12,79 @@ namespace System.Xml
 
  	public XmlReaderSettings() {
  	}
- 	public bool get_IgnoreComments() {
- 		return ignorecomments;
- 	}
- 	public void set_IgnoreComments(bool value) {
- 		ignorecomments=value;
+ 	public bool IgnoreComments {
+ 		get { return ignorecomments; }
+ 		set { ignorecomments=value; }
  	}
 
- 	public bool get_IgnoreWhitespace() {
- 		return ignorewhitespace;
- 	}
- 	public void set_IgnoreWhitespace(bool value) {
- 		ignorewhitespace=value;
+ 	public bool IgnoreWhitespace {
+ 		get { return ignorewhitespace; }
+ 		set { ignorewhitespace=value; }
  	}
  }
 
  [Builtin]
  public class XmlReader : Object, IDisposable
  {
-  	private TextReader rrs=null;
+  	private TextReader reader=null;
 
  	private XmlReader() {
  	}
 
  	public void Close() {
- 		if (rrs!=null) {
- 			rrs.Close();
- 			rrs=null;
+ 		if (reader!=null) {
+ 			reader.Close();
+ 			reader=null;
  		}
  	}
 
- 	public bool get_IsEmptyElement() {
- 		return (rrs.Peek()==0);
+ 	public bool IsEmptyElement {
+ 		get { return (reader.Peek()==0); }
  	}
 
- 	public string get_Name() {
- 		return rrs.ReadLine();
+ 	public string Name {
+ 		get { return reader.ReadLine(); }
  	}
 
  	public static XmlReader Create(TextReader input, XmlReaderSettings settings) {
- 		XmlReader rrr=new XmlReader();
- 		rrr.rrs=input;
- 		return rrr;
+ 		XmlReader result=new XmlReader();
+ 		result.reader=input;
+ 		return result;
  	}
  	public void Dispose() {
  		Close();
  	}
  	public string GetAttribute(string name) {
- 		return rrs.ReadLine();
+ 		return reader.ReadLine();
 
  	}
 
  	public bool IsStartElement() {
- 		return (rrs.Peek()==1);
+ 		return (reader.Peek()==1);
  	}
 
  	public bool IsStartElement(string name) {
- 		return (rrs.ReadLine().Equals(name));
+ 		return (reader.ReadLine().Equals(name));
  	}
 
  	public string ReadContentAsString() {
- 		return rrs.ReadLine();
+ 		return reader.ReadLine();
  	}
 
  	public void ReadEndElement() {
- 		rrs.Read();
+ 		reader.Read();
  	}
 
  	public void ReadStartElement() {
- 		rrs.Read();
+ 		reader.Read();
  	}
 
  	public void ReadStartElement(string name) {
- 		rrs.Read();
+ 		reader.Read();
  	}
 
  	public string ReadString() {
- 		return rrs.ReadLine();
+ 		return reader.ReadLine();
  	}
 
  }

@@ -7,13 +7,13 @@ namespace System.Xml
  [Builtin]
  public class XmlWriter : Object, IDisposable
  {
- 	private TextWriter wrs=null;
+ 	private TextWriter writer=null;
  	private string[] scopeinfo;
- 	private int sil=0;
+ 	private int depth=0;
 
  	public XmlWriter() {
  		scopeinfo=new string[20];
- 		sil=0;
+ 		depth=0;
  	}
 
 
@@ -28,16 +28,16 @@ namespace System.Xml
 
 
   	public void Close() {
- 		if (wrs!=null) {
- 			wrs.Close();
- 			wrs=null;
+ 		if (writer!=null) {
+ 			writer.Close();
+ 			writer=null;
  		}
   	}
 
  	public static XmlWriter Create(TextWriter output, XmlWriterSettings settings)  {
- 		XmlWriter www=new XmlWriter();
- 		www.wrs=output;
- 		return www;
+ 		XmlWriter result=new XmlWriter();
+ 		result.writer=output;
+ 		return result;
  	}
 
  	public void Dispose() {
@@ -45,21 +45,21 @@ namespace System.Xml
  	}
 
  	public void Flush() {
- 		if (wrs!=null)
- 			wrs.Flush();
+ 		if (writer!=null)
+ 			writer.Flush();
  	}
 
  	public void WriteAttributeString(string localName, string value) {
- 		wrs.Write(" ");
- 		wrs.Write(localName);
- 		wrs.Write("=");
- 		wrs.Write("\""+XmlEncode(value)+"\"");
+ 		writer.Write(" ");
+ 		writer.Write(localName);
+ 		writer.Write("=");
+ 		writer.Write("\""+XmlEncode(value)+"\"");
  	}
 
  	public void WriteCData(string text) {
- 		wrs.Write("<![CDATA[");
- 		wrs.Write(text);
- 		wrs.Write("]]>");
+ 		writer.Write("<![CDATA[");
+ 		writer.Write(text);
+ 		writer.Write("]]>");
  	}
 
  	public void WriteElementString(string localName, string value) {
@@ -69,52 +69,52 @@ namespace System.Xml
  	}
 
  	public void WriteEndAttribute() {
- 		wrs.Write("\"");
+ 		writer.Write("\"");
  	}
 
  	public void WriteEndDocument() {
- 		wrs.Write("</document>");
+ 		writer.Write("</document>");
  	}
 
  	public void WriteEndElement() {
- 		string tmp=scopeinfo[sil];
- 		scopeinfo[sil]=null;
- 		sil-=1;
- 		wrs.Write("</"+tmp+">");
+ 		string name=scopeinfo[depth];
+ 		scopeinfo[depth]=null;
+ 		depth-=1;
+ 		writer.Write("</"+name+">");
  	}
 
  	public void WriteName(string name) {
- 		wrs.Write(name);
+ 		writer.Write(name);
  	}
 
  	public void WriteStartAttribute(string localName) {
- 		wrs.Write(localName+"=\"");
+ 		writer.Write(localName+"=\"");
  	}
 
  	public void WriteStartDocument() {
- 		wrs.Write("<document>");
+ 		writer.Write("<document>");
  	}
 
  	public void WriteStartDocument(bool b) {
- 		wrs.Write("<document>");
+ 		writer.Write("<document>");
  	}
 
  	public void WriteStartElement(string localName) {
- 		sil+=1;
- 		scopeinfo[sil]=localName;
- 		wrs.Write("<"+localName+">");
+ 		depth+=1;
+ 		scopeinfo[depth]=localName;
+ 		writer.Write("<"+localName+">");
  	}
 
  	public void WriteRaw(string value) {
- 		wrs.Write(value);
+ 		writer.Write(value);
  	}
 
  	public void WriteString(string value) {
- 		wrs.Write(XmlEncode(value));
+ 		writer.Write(XmlEncode(value));
  	}
 
  	public void WriteValue(string value) {
- 		wrs.Write(XmlEncode(value));
+ 		writer.Write(XmlEncode(value));
  	}
  }
 }

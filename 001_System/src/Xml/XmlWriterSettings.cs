@@ -11,16 +11,12 @@ namespace System.Xml {
 		}
 
 		/// <summary>
-		/// Indent is exposed through plain get_/set_ methods and starts false.
+		/// Indent starts false.
 		/// </summary>
-		public bool get_Indent()
+		public bool Indent
 		{
-			return indent;
-		}
-
-		public void set_Indent(bool value)
-		{
-			indent = value;
+			get { return indent; }
+			set { indent = value; }
 		}
 	}
 }

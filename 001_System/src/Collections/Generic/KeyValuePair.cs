@@ -16,8 +16,8 @@ namespace System.Collections.Generic
 		/// </summary>
 		[BuiltinMethod]
 		[BuiltinSemantics("init_keyvalpair")]
-		public KeyValuePair (K v1, V v2)
-			{key = default(K); value = default(V);}
+		public KeyValuePair (K key, V value)
+			{this.key = default(K); this.value = default(V);}
 
 		public K Key {
 			[BuiltinMethod]
