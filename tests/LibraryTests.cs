@@ -22,7 +22,7 @@ public class LibraryTests
         return dir;
     }
 
-    /// <summary>Job 6: List of ints, strings and a struct, every member group.</summary>
+    /// <summary>List of ints, strings and a struct, every member group.</summary>
     [Fact]
     public void ListMembers() => Assert.Equal("""
 items: 9 1 2 5 3 7 3 / 7
@@ -46,7 +46,7 @@ strings: apple fig pear 1
 structs: S3 S1 S2 True False
 """, Job("list"));
 
-    /// <summary>Job 7: sets of ints, strings, a class whose hashes collide and a struct.</summary>
+    /// <summary>Sets of ints, strings, a class whose hashes collide and a struct.</summary>
     [Fact]
     public void HashSetMembers() => Assert.Equal("""
 add: False True True False 10
@@ -63,7 +63,7 @@ colliding: 012456789 9
 structs: True False S1 S2
 """, Job("set"));
 
-    /// <summary>Job 8: Add, the indexer, Contains*, Remove among colliding keys, Keys, Values, copies, KeyValuePair.</summary>
+    /// <summary>Add, the indexer, Contains*, Remove among colliding keys, Keys, Values, copies, KeyValuePair.</summary>
     [Fact]
     public void DictionaryMembers() => Assert.Equal("""
 indexer: 10 3 3
@@ -79,7 +79,7 @@ structs: True False x
 keyvaluepair: k 4
 """, Job("dict"));
 
-    /// <summary>Job 9: one case for each row of the TypePatch table, primitives and strings included.</summary>
+    /// <summary>One case for each row of the TypePatch table, primitives and strings included.</summary>
     [Fact]
     public void DefaultEqualityAndOrdering() => Assert.Equal("""
 nullable: True True False 2
@@ -94,7 +94,7 @@ ordering: null W1 NaN -1 2.5 S1 S2 a ab b
 tuple: True False True
 """, Job("equality"));
 
-    /// <summary>Job 10: the static Array members, Length and Clone.</summary>
+    /// <summary>The static Array members, Length and Clone.</summary>
     [Fact]
     public void ArrayMembers() => Assert.Equal("""
 length: 6
@@ -115,7 +115,7 @@ copy within: 4 4 8 7 6 9
 strings: a b c 2
 """, Job("array"));
 
-    /// <summary>Job 16: TimeSpan, Tuple, Nullable and BitArray.</summary>
+    /// <summary>TimeSpan, Tuple, Nullable and BitArray.</summary>
     [Fact]
     public void TimeSpanTupleNullableBitArray() => Assert.Equal("""
 timespan: 1 3 2 8 973280000000
@@ -127,7 +127,7 @@ bits: 1000 1110 0110 0101
 bits get set: True False 00000 01010 TrueTrueFalse 5 5
 """, Job("misc"));
 
-    /// <summary>Job 14: StringBuilder, the string members, CharEnumerator and Char.</summary>
+    /// <summary>StringBuilder, the string members, CharEnumerator and Char.</summary>
     [Fact]
     public void TextMembers() => Assert.Equal("""
 builder: abc12xy| 9
@@ -138,7 +138,7 @@ enumerator: xyz False
 classify: TrueFalse TrueFalse TrueFalse TrueFalse True TrueTrueFalse False aB1
 """, Job("text"));
 
-    /// <summary>Job 15: Parse, ToString, CompareTo, Equals, Math and Random (.NET's sequence for seed 42).</summary>
+    /// <summary>Parse, ToString, CompareTo, Equals, Math and Random (.NET's sequence for seed 42).</summary>
     [Fact]
     public void NumberMembers() => Assert.Equal("""
 parse: 200 -5 -300 65000 -70000 4000000000 -9000000000 18000000000000000000 1.5 -2.25
@@ -164,7 +164,7 @@ isinfinity: True False True True True
 nan order: -1 1 0 1 -1 True True
 """, Job("float-rules"));
 
-    /// <summary>Job 11: each Write/WriteLine overload, ReadLine to the end of input, SetOut and SetIn.</summary>
+    /// <summary>Each Write/WriteLine overload, ReadLine to the end of input, SetOut and SetIn.</summary>
     [Fact]
     public void ConsoleOutputInputAndRedirection() => Assert.Equal("""
 c421.50.1 s
@@ -181,7 +181,7 @@ end of input: True
 back: to the file 12 True
 """, JobWithInput("console", "alpha\r\nbeta\n\ngamma", Path.Combine(TempDir(), "out.txt")));
 
-    /// <summary>Job 12: File, FileStream in each mode, StreamReader and StreamWriter, FileInfo.</summary>
+    /// <summary>File, FileStream in each mode, StreamReader and StreamWriter, FileInfo.</summary>
     [Fact]
     public void Files() => Assert.Equal("""
 write read: True 12 hello world
@@ -197,7 +197,7 @@ fileinfo ops: False hello 72 13 True
 times: 634000000000000000 635000000000000000 633000000000000000 False
 """, Job("files", TempDir()));
 
-    /// <summary>Job 12: DirectoryInfo with Directory and Path.</summary>
+    /// <summary>DirectoryInfo with Directory and Path.</summary>
     [Fact]
     public void Directories() => Assert.Equal("""
 dirinfo: True top True
@@ -207,14 +207,14 @@ move: False True
 delete: sub
 """, Job("dirs", TempDir()));
 
-    /// <summary>Job 13: XmlWriter over a StreamWriter, and XmlReader reading the way its code reads.</summary>
+    /// <summary>XmlWriter over a StreamWriter, and XmlReader reading the way its code reads.</summary>
     [Fact]
     public void Xml() => Assert.Equal("""
 <document><root> id="1&lt;2"<item>a &amp; &quot;b&quot;</item><data><![CDATA[x<y]]></data></root></document>
 reader: True name value
 """, Job("xml", TempDir()));
 
-    /// <summary>Jobs 8, 16 and 17: what ends the program with a code instead of a throw.</summary>
+    /// <summary>What ends the program with a code instead of a throw.</summary>
     [Theory]
     [InlineData("dict-keys-add", 1)]
     [InlineData("dict-values-remove", 1)]
@@ -241,7 +241,7 @@ reader: True name value
         Assert.Equal(("", "Unhandled exception: " + string.Format(error, path) + "\n", 1), (output, err, code));
     }
 
-    /// <summary>Job 15: Parse of a number beyond the type's range overflows instead of keeping the low bits.</summary>
+    /// <summary>Parse of a number beyond the type's range overflows instead of keeping the low bits.</summary>
     [Theory]
     [InlineData("byte", "256")]
     [InlineData("sbyte", "128")]

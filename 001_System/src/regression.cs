@@ -7,7 +7,7 @@ namespace System {
 public static class Environment {
 	[CSharpLibs.Annotations.BuiltinMethod]
 	[CSharpLibs.Annotations.BuiltinSemantics("exit_program")]
-	public static void Exit(int ev) {}
+	public static void Exit(int exitCode) {}
 
 	/// <summary>
 	/// Exit with no argument reports code 1, the same code used for a failed Nullable access.
@@ -108,10 +108,10 @@ namespace System.IO {
 	public abstract class FileSystemInfo: Object 
 	{
 		protected string FullPath;
-		protected FileSystemInfo(string fsn) {
+		protected FileSystemInfo(string path) {
 			// Paths are normalized once at construction; every other member works on this
 			// normalized form.
-			FullPath = Path.NormalizePath(fsn, true);
+			FullPath = Path.NormalizePath(path, true);
 		}		
 		
 		public abstract void Delete();

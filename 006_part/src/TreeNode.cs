@@ -28,9 +28,9 @@ public class TreeNode
   {  if (this == null) return;
      Console.Write("(");
      // Prints in-order, e.g. ((a) b (c)) for three nodes.
-     if (left != null) {left.printTree(); Console.Write(" ");};
+     if (left != null) {left.printTree(); Console.Write(" ");}
      Console.Write(data.value);
-     if (right != null) {Console.Write(" "); right.printTree();};
+     if (right != null) {Console.Write(" "); right.printTree();}
      Console.Write(")"); 
   }
 

@@ -834,15 +834,15 @@ namespace System.Collections.Generic {
 			if(GetHashAndValidForIndex(pos) == hash && EqualityComparer<T>.DefaultEquals(item, GetValueAtIndex(pos)))
 				return pos; //if it's already in the set
 			
-			int z = (pos + 1) % capacity;
+			int probe = (pos + 1) % capacity;
 			for(;;) {
-				if(GetHashAndValidForIndex(z) < 0) 
-					return z;
-				if(GetHashAndValidForIndex(z) == hash && EqualityComparer<T>.DefaultEquals(item, GetValueAtIndex(z)))
-					return z;
+				if(GetHashAndValidForIndex(probe) < 0) 
+					return probe;
+				if(GetHashAndValidForIndex(probe) == hash && EqualityComparer<T>.DefaultEquals(item, GetValueAtIndex(probe)))
+					return probe;
 
 				// Wraps past the last slot back to 0.
-				z = (z + 1) % capacity; 
+				probe = (probe + 1) % capacity; 
 			}
 		}
 
@@ -872,8 +872,7 @@ namespace System.Collections.Generic {
 			[EnumeratorAdvance]
 			public bool MoveNext() {
 				// Once past the end, index stays there, so later calls keep returning false.
-				if(index >= hset.capacity) ;
-				else
+				if(index < hset.capacity)
 					index++;
 
 				while(index < hset.capacity) {
